@@ -1,0 +1,41 @@
+/*
+ * Works as a sound toggle. Awake shows the On sprite and plays this object's AudioSource when
+ * AppController.isSound is true, and shows Off otherwise. Clicks are ignored while isDialogue or
+ * TerminateScene.isRatus is set; otherwise each click flips isSound, the sprite and playback.
+ */
+using UnityEngine;
+
+public class bgMusic : MonoBehaviour
+{
+	public Sprite On;
+	public Sprite Off;
+
+	void Awake(){
+		if (AppController.isSound == true) {
+			GetComponent<SpriteRenderer> ().sprite = On;
+
+			// GetComponent on the AudioSource returns a component of the same object, so this
+			// plays this object's own source.
+			this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+		} else {
+			GetComponent<SpriteRenderer> ().sprite = Off;
+		}
+	}
+	void Update(){
+		if(AppController.isDialogue==false && TerminateScene.isRatus==false){
+			if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
+				Utility.SoundPollInitCall ();
+				if (AppController.isSound == true) {
+					GetComponent<SpriteRenderer> ().sprite = Off;
+					AppController.isSound = false;
+					this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Stop ();
+				} else {
+					GetComponent<SpriteRenderer> ().sprite = On;
+					AppController.isSound = true;
+					this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+				}
+				Utility.SoundPollInitCall ();
+			}
+		}
+	}
+}
