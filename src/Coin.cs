@@ -268,14 +268,14 @@ public class Coin : MonoBehaviour {
 					Debug.Log (AppController.playersLeft);
 					if (AppController.numberOfPlayers - AppController.playersLeft > 1) {											// check if current number of playersleft is greater than 1
 						int neededAlive = 0;																					// take a temporary counter
-						if (!AppController.isYellowCleared && UserSelection.YellowPlayerState == UserSelection.YouWhoSelect.Player) {			// check if current playerr has cleared its pawns
+						if (!AppController.isYellowCleared && UserSelection.YellowPlayerState == UserSelection.PlayerState.User) {			// check if current playerr has cleared its pawns
 							neededAlive++;																						// increase the neceesary alive player counter
 						}
-						if (!AppController.isGreenCleared && UserSelection.GreenPlayerState == UserSelection.YouWhoSelect.Player) {			// check if current playerr has cleared its pawns
+						if (!AppController.isGreenCleared && UserSelection.GreenPlayerState == UserSelection.PlayerState.User) {			// check if current playerr has cleared its pawns
 							neededAlive++;																						// increase the neceesary alive player counter
 							
 						}
-						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.YouWhoSelect.Player) {		// check if current playerr has cleared its pawns
+						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.PlayerState.User) {		// check if current playerr has cleared its pawns
 							neededAlive++;																						// increase the neceesary alive player counter
 							
 						}
@@ -308,15 +308,15 @@ public class Coin : MonoBehaviour {
 
 					if (AppController.numberOfPlayers - AppController.playersLeft > 1) {
 						int neededAlive = 0;
-						if (!AppController.isRedCleared && UserSelection.YellowPlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isRedCleared && UserSelection.YellowPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
-						if (!AppController.isGreenCleared && UserSelection.GreenPlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isGreenCleared && UserSelection.GreenPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
-						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
@@ -348,15 +348,15 @@ public class Coin : MonoBehaviour {
 					Debug.Log (AppController.playersLeft);
 					if (AppController.numberOfPlayers - AppController.playersLeft > 1) {
 						int neededAlive = 0;
-						if (!AppController.isYellowCleared && UserSelection.YellowPlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isYellowCleared && UserSelection.YellowPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
-						if (!AppController.isRedCleared && UserSelection.GreenPlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isRedCleared && UserSelection.GreenPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
-						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
@@ -387,15 +387,15 @@ public class Coin : MonoBehaviour {
 					Debug.Log (AppController.playersLeft);
 					if (AppController.numberOfPlayers - AppController.playersLeft > 1) {
 						int neededAlive = 0;
-						if (!AppController.isYellowCleared && UserSelection.YellowPlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isYellowCleared && UserSelection.YellowPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
-						if (!AppController.isGreenCleared && UserSelection.GreenPlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isGreenCleared && UserSelection.GreenPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
-						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.YouWhoSelect.Player) {
+						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}

@@ -67,7 +67,7 @@ public class GameManager : MonoBehaviour {
             AppController.isDiceReadyToRoll = false;
             TurnUpdate();
         }
-        else if (UserSelection.RedPlayerState == UserSelection.PlayerState.Human)
+        else if (UserSelection.RedPlayerState == UserSelection.PlayerState.User)
         {
             GameObject.Find("DiceRed").GetComponent<DiceAnimController>().DiceInputClickEvent();
             return;
@@ -848,7 +848,7 @@ public class GameManager : MonoBehaviour {
                         DiceBlue.SetActive(true);
                         DiceRed.SetActive(false);
 
-                        if (UserSelection.BluePlayerState == UserSelection.PlayerState.Human)
+                        if (UserSelection.BluePlayerState == UserSelection.PlayerState.User)
                         {
                             
                             GameObject.Find("DiceBlue").GetComponent<DiceAnimController>().DiceInputClickEvent();
@@ -895,7 +895,7 @@ public class GameManager : MonoBehaviour {
                         DiceYellow.SetActive(true);
                         DiceBlue.SetActive(false);
                         BlueGlow.SetActive(false);
-                        if (UserSelection.YellowPlayerState == UserSelection.PlayerState.Human)
+                        if (UserSelection.YellowPlayerState == UserSelection.PlayerState.User)
                         {
                             GameObject.Find("DiceYellow").GetComponent<DiceAnimController>().DiceInputClickEvent();
                             return;
@@ -940,7 +940,7 @@ public class GameManager : MonoBehaviour {
                         DiceGreen.SetActive(true);
                         DiceYellow.SetActive(false);
                         YellowGlow.SetActive(false);
-                        if (UserSelection.GreenPlayerState == UserSelection.PlayerState.Human)
+                        if (UserSelection.GreenPlayerState == UserSelection.PlayerState.User)
                         {
                             GameObject.Find("DiceGreen").GetComponent<DiceAnimController>().DiceInputClickEvent();
                             return;
@@ -986,7 +986,7 @@ public class GameManager : MonoBehaviour {
                         DiceRed.SetActive(true);
                         DiceGreen.SetActive(false);
                         GreenGlow.SetActive(false);
-                        if (UserSelection.RedPlayerState == UserSelection.PlayerState.Human)
+                        if (UserSelection.RedPlayerState == UserSelection.PlayerState.User)
                         {
                             
                             GameObject.Find("DiceRed").GetComponent<DiceAnimController>().DiceInputClickEvent();

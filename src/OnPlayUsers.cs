@@ -25,7 +25,7 @@ public class OnPlayUsers : MonoBehaviour
             {
                 None.SetActive(true);
             }
-            if (UserSelection.RedPlayerState == UserSelection.PlayerState.Player)
+            if (UserSelection.RedPlayerState == UserSelection.PlayerState.User)
             {
                 User.SetActive(true);
             }
@@ -41,7 +41,7 @@ public class OnPlayUsers : MonoBehaviour
             {
                 None.SetActive(true);
             }
-            if (UserSelection.GreenPlayerState == UserSelection.PlayerState.Player)
+            if (UserSelection.GreenPlayerState == UserSelection.PlayerState.User)
             {
                 User.SetActive(true);
             }
@@ -56,7 +56,7 @@ public class OnPlayUsers : MonoBehaviour
             {
                 None.SetActive(true);
             }
-            if (UserSelection.YellowPlayerState == UserSelection.PlayerState.Player)
+            if (UserSelection.YellowPlayerState == UserSelection.PlayerState.User)
             {
                 User.SetActive(true);
             }
@@ -72,7 +72,7 @@ public class OnPlayUsers : MonoBehaviour
             {
                 None.SetActive(true);
             }
-            if (UserSelection.BluePlayerState == UserSelection.PlayerState.Player)
+            if (UserSelection.BluePlayerState == UserSelection.PlayerState.User)
             {
                 User.SetActive(true);
             }

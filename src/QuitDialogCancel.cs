@@ -1,6 +1,6 @@
 /*
  * On a click release while AppController.isDialogue is false, this plays the sound call, closes
- * the parent dialog and clears TerminateScene.isRatus.
+ * the parent dialog and clears EscapeScript.isRatus.
  */
 using UnityEngine;
 
@@ -16,7 +16,7 @@ public class QuitDialogCancel : MonoBehaviour
 		if (Utility.isClickedUp_2D (GetComponent<Collider2D> ()) && AppController.isDialogue==false) {
 			Utility.SoundPollInitCall ();
             parent.SetActive(false);
-            TerminateScene.isRatus = false;
+            EscapeScript.isRatus = false;
 		}
 
 	}

@@ -31,16 +31,16 @@ public class ViewController : MonoBehaviour
 
         for (int i = 0; i < AppController.NumOfCoins; i++)
         {
-            if (UserSelection.RedPlayerState == UserSelection.PlayerState.Player || UserSelection.RedPlayerState == UserSelection.PlayerState.Cpu)
+            if (UserSelection.RedPlayerState == UserSelection.PlayerState.User || UserSelection.RedPlayerState == UserSelection.PlayerState.Cpu)
                 RedCoins[i].GetComponent<SpriteRenderer>().enabled = true;
 
-            if (UserSelection.YellowPlayerState == UserSelection.PlayerState.Player || UserSelection.YellowPlayerState == UserSelection.PlayerState.Cpu)
+            if (UserSelection.YellowPlayerState == UserSelection.PlayerState.User || UserSelection.YellowPlayerState == UserSelection.PlayerState.Cpu)
                 YellowCoins[i].GetComponent<SpriteRenderer>().enabled = true;
 
-            if (UserSelection.GreenPlayerState == UserSelection.PlayerState.Player || UserSelection.GreenPlayerState == UserSelection.PlayerState.Cpu)
+            if (UserSelection.GreenPlayerState == UserSelection.PlayerState.User || UserSelection.GreenPlayerState == UserSelection.PlayerState.Cpu)
                 GreenCoins[i].GetComponent<SpriteRenderer>().enabled = true;
 
-            if (UserSelection.BluePlayerState == UserSelection.PlayerState.Player || UserSelection.BluePlayerState == UserSelection.PlayerState.Cpu)
+            if (UserSelection.BluePlayerState == UserSelection.PlayerState.User || UserSelection.BluePlayerState == UserSelection.PlayerState.Cpu)
                 BlueCoins[i].GetComponent<SpriteRenderer>().enabled = true;
         }
 

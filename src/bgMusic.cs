@@ -1,7 +1,7 @@
 /*
  * Works as a sound toggle. Awake shows the On sprite and plays this object's AudioSource when
  * AppController.isSound is true, and shows Off otherwise. Clicks are ignored while isDialogue or
- * TerminateScene.isRatus is set; otherwise each click flips isSound, the sprite and playback.
+ * EscapeScript.isRatus is set; otherwise each click flips isSound, the sprite and playback.
  */
 using UnityEngine;
 
@@ -22,7 +22,7 @@ public class bgMusic : MonoBehaviour
 		}
 	}
 	void Update(){
-		if(AppController.isDialogue==false && TerminateScene.isRatus==false){
+		if(AppController.isDialogue==false && EscapeScript.isRatus==false){
 			if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
 				Utility.SoundPollInitCall ();
 				if (AppController.isSound == true) {

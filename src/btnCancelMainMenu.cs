@@ -1,5 +1,5 @@
 /*
- * On a click while TerminateScene.isRatus is true, hides Dialog and clears the flag; clicks at
+ * On a click while EscapeScript.isRatus is true, hides Dialog and clears the flag; clicks at
  * other times do nothing.
  */
 using UnityEngine;
@@ -19,10 +19,10 @@ public class btnCancelMainMenu : MonoBehaviour
     void Update()
     {
 
-        if (Utility.isClicked_2D(GetComponent<Collider2D>()) && TerminateScene.isRatus == true)
+        if (Utility.isClicked_2D(GetComponent<Collider2D>()) && EscapeScript.isRatus == true)
         {
 			Dialog.SetActive (false);
-            TerminateScene.isRatus = false;
+            EscapeScript.isRatus = false;
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Works as a music toggle whose sprite mirrors AppController.isMusic, and Awake stops this
  * object's AudioSource when music is off. Clicks are ignored while _isDialogue or
- * TerminateScene.isRatus is set; otherwise each click flips the flag, and turning music on also
+ * EscapeScript.isRatus is set; otherwise each click flips the flag, and turning music on also
  * plays the source.
  */
 using UnityEngine;
@@ -21,7 +21,7 @@ public class btnMusicClick : MonoBehaviour
 	}
 
 	void Update(){
-		if(AppController._isDialogue==false && TerminateScene.isRatus==false){
+		if(AppController._isDialogue==false && EscapeScript.isRatus==false){
 			if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
 				if (AppController.isMusic == true) {
 					GetComponent<SpriteRenderer> ().sprite = Off;
