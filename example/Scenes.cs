@@ -10,6 +10,7 @@ public static partial class Scenes
     {
         0 => Splash,
         1 => MainMenu,
+        2 => PlayerSelection,
         _ => null,
     };
 
@@ -108,5 +109,88 @@ public static partial class Scenes
         back.greenWins = Banner("GreenWins");
         back.blueWins = Banner("BlueWins");
         back.yellowWins = Banner("YellowWins");
+    }
+
+    static T Toggle<T>(string name, float x, float y) where T : MonoBehaviour, new()
+    {
+        var toggle = Sprite(name, name + "On", x, y, width: 1.8f, height: 0.6f);
+        var script = toggle.AddComponent<T>();
+        typeof(T).GetField("On").SetValue(script, Art(name + "On"));
+        typeof(T).GetField("Off").SetValue(script, Art(name + "Off"));
+        return script;
+    }
+
+    static GameObject Back(GameObject camera, int level)
+    {
+        var back = Sprite("Back", "back", -2.2f, 4.5f, width: 0.8f, height: 0.6f);
+        back.AddComponent<SceneManager>().level = level;
+        camera.AddComponent<EscapeScript>().GoToLevel = 1;
+        Obj("AdMob").AddComponent<GoogleMobileAdsDemoScript>();
+        return back;
+    }
+
+    static void PlayerSelection()
+    {
+        var camera = Camera();
+        Back(camera, 1);
+        var humans = new List<GameObject>();
+        var nones = new List<GameObject>();
+        string[] colours = { "Red", "Blue", "Yellow", "Green" };
+        for (int c = 0; c < 4; c++)
+        {
+            float x = -2.1f + 1.4f * c;
+            var seat = Sprite(colours[c] + "Seat", "seat" + colours[c], x, 3.4f, width: 1.2f, height: 1.2f);
+            var entries = new[] { "Cpu", "None", "Female", "Male" };
+            var newGames = new GameObject[4];
+            for (int i = 0; i < 4; i++) newGames[i] = Sprite(entries[i], entries[i].ToLower() + colours[c], 0, 0, seat, active: i == 0);
+            humans.Add(newGames[3]);
+            humans.Add(newGames[2]);
+            nones.Add(newGames[1]);
+            var selection = seat.AddComponent<UserSelection>();
+            (selection.IsRed, selection.IsBlue, selection.IsYellow, selection.IsGreen) = (c == 0, c == 1, c == 2, c == 3);
+            selection.newGames = newGames;
+            (selection.male, selection.female, selection.droid, selection.none) = (Art("male"), Art("female"), Art("droid"), Art("none"));
+            Icon(colours[c], x, 2.4f);
+        }
+
+        for (int i = 0; i < 2; i++)
+        {
+            var option = Sprite("Coins" + (2 + 2 * i), "coins" + (2 + 2 * i), -1 + 2 * i, 1.4f, width: 1, height: 0.6f);
+            Sprite("On", "tick", 0.4f, 0, option).GetComponent<SpriteRenderer>().enabled = i == 1;
+            option.AddComponent<NumberOfCoins>().number = 2 + 2 * i;
+        }
+        var two = GameObject.Find("Coins2").GetComponent<NumberOfCoins>();
+        var four = GameObject.Find("Coins4").GetComponent<NumberOfCoins>();
+        (two.onSprites, two.offSprites) = (new[] { GameObject.Find("Coins2/On") }, new[] { GameObject.Find("Coins4/On") });
+        (four.onSprites, four.offSprites) = (two.offSprites, two.onSprites);
+
+        Toggle<SafeCells>("SafeCells", -1.2f, 0.5f);
+        Toggle<KillOpponent>("KillOpponent", 1.2f, 0.5f);
+        Toggle<KillingTurn>("KillingTurn", -1.2f, -0.3f);
+        Toggle<TurnOnHome>("TurnOnHome", 1.2f, -0.3f);
+        Toggle<SixGivesTurn>("SixGivesTurn", -1.2f, -1.1f);
+        Toggle<SixBringsCoinOut>("SixBringsCoinOut", 1.2f, -1.1f);
+
+        var boards = Obj("BoardChoice", 0, -2.2f);
+        for (int i = 0; i < 2; i++)
+        {
+            var option = Sprite(i == 0 ? "ClassicBoard" : "OtherBoard", i == 0 ? "board" : "board2", -1 + 2 * i, 0, boards);
+            Sprite("Tick", "tick", 0.4f, 0, option, active: i == 0);
+            var choice = option.AddComponent<LudoSelection>();
+            choice.IsTrueOnSelection = true;
+            option.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(i == 0 ? choice.NoSelection : choice.Selection);
+        }
+
+        var panel = Sprite("PanelNoHuman", "atLeastOneHuman", 0, 0, active: false);
+        panel.AddComponent<Animator>().triggers["new"] = new AnimationClip { name = "popUp", length = 0.3f };
+        var start = Sprite("Start", "start", 0, -3.4f, width: 2, height: 0.8f).AddComponent<SceneManager>();
+        (start.isTrue, start.level, start.atleastOneHuman) = (true, 3, panel);
+        (start.User, start.noneObj) = (humans.ToArray(), nones.ToArray());
+    }
+
+    static void Icon(string colour, float x, float y, bool inGame = false)
+    {
+        var icon = Sprite(colour + "Icon", null, x, y).AddComponent<ShowIconsUserSelection>();
+        (icon.isRed, icon.isBlue, icon.isYellow, icon.isGreen, icon.isGP) = (colour == "Red", colour == "Blue", colour == "Yellow", colour == "Green", inGame);
     }
 }

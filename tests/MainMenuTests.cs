@@ -58,7 +58,7 @@ public class MainMenuTests
         Assert.Equal(1, Engine.scene);
         AppController._isDialogue = false;
         Run("click Play");
-        Assert.True(Printed("scene 2 is not built"));
+        Assert.Equal(2, Engine.scene);
     }
 
     [Fact]
