@@ -11,6 +11,7 @@ public static partial class Scenes
         0 => Splash,
         1 => MainMenu,
         2 => PlayerSelection,
+        3 => Board,
         _ => null,
     };
 

@@ -102,7 +102,7 @@ public class PlayerSelectionTests
         Run("click Start");
         Assert.Equal(2, AppController.numberOfPlayers);
         Assert.Equal(0, AppController.playersLeft);
-        Assert.True(Printed("scene 3 is not built"));
+        Assert.Equal(3, Engine.scene);
     }
 
     [Fact]
