@@ -36,7 +36,19 @@ public static partial class Scenes
         var rateUs = Sprite("RateUsPrompt", "rateUsPrompt", 0, 0, active: false);
         rateUs.AddComponent<DialogOn>();
         camera.AddComponent<ActiveRateUSGamePLay>().rateUsDb = rateUs;
-        camera.AddComponent<EscapeScript>().GoToLevel = 1;
+        var home = Back(camera, 1);
+        var pause = Sprite("Pause", "pause", 2.2f, 4.5f, width: 0.8f, height: 0.6f);
+        var pauseDialog = Sprite("PauseDialog", "pauseDialog", 0, 0, active: false);
+        pauseDialog.AddComponent<DialogOn>();
+        pause.AddComponent<PauseDialogue>().Dialogue = pauseDialog;
+        Sprite("Restart", "restart", -1, -0.5f, pauseDialog, 1.2f, 0.6f).AddComponent<Restart>().level = 3;
+        Sprite("Menu", "menu", 1, -0.5f, pauseDialog, 1.2f, 0.6f).AddComponent<Restart>().level = 1;
+        var share = Sprite("Share", "share", 0, 4.5f, width: 0.8f, height: 0.6f);
+        var shareScript = share.AddComponent<ShareScript>();
+        (shareScript.audioSource, shareScript.cameraClick) = (share.AddComponent<AudioSource>(), new AudioClip("shutter"));
+        (shareScript.MessageToShow, shareScript.LinkToShare) = ("Come and beat my score on this board game!", "https://example.org/board-game");
+        shareScript.ContentToHide = new[] { home, pause };
+        shareScript.ContentToShow = new[] { Sprite("ShareBanner", "shareBanner", 0, -4.4f, active: false) };
 
         var board = Sprite("Board", "board", 0, 0);
         board.AddComponent<LudoSelection>().Ludo2 = Art("board2");

@@ -308,7 +308,7 @@ public class Coin : MonoBehaviour {
 
 					if (AppController.numberOfPlayers - AppController.playersLeft > 1) {
 						int neededAlive = 0;
-						if (!AppController.isRedCleared && UserSelection.YellowPlayerState == UserSelection.PlayerState.User) {
+						if (!AppController.isRedCleared && UserSelection.RedPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
@@ -352,7 +352,7 @@ public class Coin : MonoBehaviour {
 							neededAlive++;
 
 						}
-						if (!AppController.isRedCleared && UserSelection.GreenPlayerState == UserSelection.PlayerState.User) {
+						if (!AppController.isRedCleared && UserSelection.RedPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}
@@ -395,7 +395,7 @@ public class Coin : MonoBehaviour {
 							neededAlive++;
 
 						}
-						if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.PlayerState.User) {
+						if (!AppController.isRedCleared && UserSelection.RedPlayerState == UserSelection.PlayerState.User) {
 							neededAlive++;
 
 						}

@@ -8,7 +8,7 @@ using State = UserSelection.PlayerState;
 public class BoardTests
 {
     /// <summary>From the start to the board, after the given taps in the player selection scene.</summary>
-    static void ToBoard(params string[] taps)
+    internal static void ToBoard(params string[] taps)
     {
         Start();
         Run("wait 5", "click Play");
@@ -18,11 +18,11 @@ public class BoardTests
     }
 
     /// <summary>Red human, blue CPU, yellow and green empty.</summary>
-    static void RedAgainstBlue(params string[] more) =>
+    internal static void RedAgainstBlue(params string[] more) =>
         ToBoard(new[] { "RedSeat", "YellowSeat", "YellowSeat", "YellowSeat", "GreenSeat", "GreenSeat", "GreenSeat" }.Concat(more).ToArray());
 
     /// <summary>The board loaded directly with these seats, its Start run.</summary>
-    static void Seated(State red, State blue, State yellow, State green)
+    internal static void Seated(State red, State blue, State yellow, State green)
     {
         Start(prefs: "RateUs=1");
         (UserSelection.RedPlayerState, UserSelection.BluePlayerState, UserSelection.YellowPlayerState, UserSelection.GreenPlayerState) = (red, blue, yellow, green);
@@ -31,14 +31,14 @@ public class BoardTests
     }
 
     /// <summary>A tap on the dice; the values it rolls are replaced by these before the turn logic reads them.</summary>
-    static void Roll(string dice, int first, int second)
+    internal static void Roll(string dice, int first, int second)
     {
         Run("click " + dice);
         Rolled(dice, first, second);
     }
 
     /// <summary>Waits for the dice's roll and replaces its values before the turn logic reads them.</summary>
-    static void Rolled(string dice, int first, int second)
+    internal static void Rolled(string dice, int first, int second)
     {
         int rolls = Engine.Lines.Count(l => l == "audio: " + dice + " plays diceRoll");
         while (Engine.Lines.Count(l => l == "audio: " + dice + " plays diceRoll") == rolls) Engine.Step();
@@ -46,12 +46,12 @@ public class BoardTests
         Run("wait 0.55");
     }
 
-    static Coin Pawn(string name) => Engine.Objects.Single(o => o.name == name).GetComponent<Coin>();
-    static GameObject TileObject(int n) => Engine.Objects.Single(o => o.name == n.ToString());
-    static Vector3 Tile(int n) => TileObject(n).transform.position;
-    static GameManager Manager => Get<GameManager>("GameManager");
+    internal static Coin Pawn(string name) => Engine.Objects.Single(o => o.name == name).GetComponent<Coin>();
+    internal static GameObject TileObject(int n) => Engine.Objects.Single(o => o.name == n.ToString());
+    internal static Vector3 Tile(int n) => TileObject(n).transform.position;
+    internal static GameManager Manager => Get<GameManager>("GameManager");
 
-    static void Place(string pawn, int tile)
+    internal static void Place(string pawn, int tile)
     {
         var coin = Pawn(pawn);
         (coin.CurrentTilePosition, coin.TempCurrentTile, coin.obj) = (tile, tile, TileObject(tile));

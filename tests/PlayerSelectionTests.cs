@@ -99,7 +99,7 @@ public class PlayerSelectionTests
         Run("click RedSeat");
         foreach (var seat in new[] { "YellowSeat", "GreenSeat" }) Run("click " + seat, "click " + seat, "click " + seat);
         AppController.playersLeft = 3;
-        Run("click Start");
+        Engine.Touch(Find("Start"), true);
         Assert.Equal(2, AppController.numberOfPlayers);
         Assert.Equal(0, AppController.playersLeft);
         Assert.Equal(3, Engine.scene);
