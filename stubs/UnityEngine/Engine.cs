@@ -20,7 +20,6 @@ namespace UnityEngine
 
         public static int scene { get; private set; } = -1;
         public static bool quit { get; internal set; }
-        public static int errors { get; private set; }
         public static double time => frame * (double)FrameTime;
         static long frame;
 
@@ -45,7 +44,7 @@ namespace UnityEngine
         {
             objects.Clear(); timers.Clear(); coroutines.Clear(); Lines.Clear();
             labels.Clear(); lastLabels.Clear();
-            frame = 0; scene = -1; quit = false; errors = 0; pendingLevel = null; lastLog = null;
+            frame = 0; scene = -1; quit = false; pendingLevel = null; lastLog = null;
             mouseDown = mouseUp = escapeUp = false;
             OnReset?.Invoke();
         }
@@ -75,7 +74,7 @@ namespace UnityEngine
             scene = n;
             Print("scene " + n + " loaded");
             Activated(objects.Where(o => o.activeInHierarchy).ToList());
-            foreach (var b in Behaviours()) Call(b, "OnApplicationFocus", true, true);
+            foreach (var b in Behaviours().Where(Live).ToList()) Call(b, "OnApplicationFocus", true, true);
         }
 
         /// <summary>Runs one frame: Start, Update, Invoke timers, coroutines, animators, OnGUI, end of frame.</summary>
@@ -201,7 +200,6 @@ namespace UnityEngine
             catch (Exception e)
             {
                 var inner = e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e;
-                errors++;
                 Print("exception: " + inner.GetType().Name + ": " + inner.Message + " " + inner.StackTrace?.Split('\n')[0].Trim());
             }
         }

@@ -46,8 +46,7 @@ namespace UnityEngine
         {
             if (value == active) return;
             bool was = activeInHierarchy;
-            var affected = Subtree().Where(g => g.activeInHierarchy || g == this).ToList();
-            if (was) Engine.Deactivated(affected);
+            if (was) Engine.Deactivated(Subtree().Where(g => g.activeInHierarchy).ToList());
             active = value;
             if (!was && activeInHierarchy) Engine.Activated(Subtree().Where(g => g.activeInHierarchy).ToList());
         }
