@@ -45,7 +45,8 @@ public static class Program
     /// <summary>The active objects of the scene, with their sprite and renderer state, and the labels drawn.</summary>
     static void Show()
     {
-        Engine.Print($"scene {Engine.scene} at {Engine.time:0.00} s");
+        Engine.Print($"scene {Engine.scene} at {Engine.time:0.00} s; screen {Screen.width}x{Screen.height} {Screen.orientation}, " +
+            $"sleep timeout {Screen.sleepTimeout}, camera aspect {Camera.main?.aspect}");
         foreach (var root in Engine.Objects.Where(o => o.transform.parent == null)) Show(root, 1);
         foreach (var label in Engine.Labels) Engine.Print("  label: " + label.Replace("\n", "\\n"));
     }
