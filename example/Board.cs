@@ -36,7 +36,7 @@ public static partial class Scenes
         var rateUs = Sprite("RateUsPrompt", "rateUsPrompt", 0, 0, active: false);
         rateUs.AddComponent<DialogOn>();
         camera.AddComponent<ActiveRateUSGamePLay>().rateUsDb = rateUs;
-        var home = Back(camera, 1);
+        var home = Back(camera);
         var pause = Sprite("Pause", "pause", 2.2f, 4.5f, width: 0.8f, height: 0.6f);
         var pauseDialog = Sprite("PauseDialog", "pauseDialog", 0, 0, active: false);
         pauseDialog.AddComponent<DialogOn>();

@@ -121,10 +121,11 @@ public static partial class Scenes
         return script;
     }
 
-    static GameObject Back(GameObject camera, int level)
+    /// <summary>The way back to the menu: a button, the back key, and the AdMob object the button may use.</summary>
+    static GameObject Back(GameObject camera)
     {
         var back = Sprite("Back", "back", -2.2f, 4.5f, width: 0.8f, height: 0.6f);
-        back.AddComponent<SceneManager>().level = level;
+        back.AddComponent<SceneManager>().level = 1;
         camera.AddComponent<EscapeScript>().GoToLevel = 1;
         Obj("AdMob").AddComponent<GoogleMobileAdsDemoScript>();
         return back;
@@ -133,17 +134,16 @@ public static partial class Scenes
     static void PlayerSelection()
     {
         var camera = Camera();
-        Back(camera, 1);
+        Back(camera);
         var humans = new List<GameObject>();
         var nones = new List<GameObject>();
-        string[] colours = { "Red", "Blue", "Yellow", "Green" };
         for (int c = 0; c < 4; c++)
         {
             float x = -2.1f + 1.4f * c;
-            var seat = Sprite(colours[c] + "Seat", "seat" + colours[c], x, 3.4f, width: 1.2f, height: 1.2f);
+            var seat = Sprite(Colours[c] + "Seat", "seat" + Colours[c], x, 3.4f, width: 1.2f, height: 1.2f);
             var entries = new[] { "Cpu", "None", "Female", "Male" };
             var newGames = new GameObject[4];
-            for (int i = 0; i < 4; i++) newGames[i] = Sprite(entries[i], entries[i].ToLower() + colours[c], 0, 0, seat, active: i == 0);
+            for (int i = 0; i < 4; i++) newGames[i] = Sprite(entries[i], entries[i].ToLower() + Colours[c], 0, 0, seat, active: i == 0);
             humans.Add(newGames[3]);
             humans.Add(newGames[2]);
             nones.Add(newGames[1]);
@@ -151,19 +151,21 @@ public static partial class Scenes
             (selection.IsRed, selection.IsBlue, selection.IsYellow, selection.IsGreen) = (c == 0, c == 1, c == 2, c == 3);
             selection.newGames = newGames;
             (selection.male, selection.female, selection.droid, selection.none) = (Art("male"), Art("female"), Art("droid"), Art("none"));
-            Icon(colours[c], x, 2.4f);
+            Icon(Colours[c], x, 2.4f);
         }
 
+        var ticks = new GameObject[2];
+        var counts = new NumberOfCoins[2];
         for (int i = 0; i < 2; i++)
         {
             var option = Sprite("Coins" + (2 + 2 * i), "coins" + (2 + 2 * i), -1 + 2 * i, 1.4f, width: 1, height: 0.6f);
-            Sprite("On", "tick", 0.4f, 0, option).GetComponent<SpriteRenderer>().enabled = i == 1;
-            option.AddComponent<NumberOfCoins>().number = 2 + 2 * i;
+            ticks[i] = Sprite("On", "tick", 0.4f, 0, option);
+            ticks[i].GetComponent<SpriteRenderer>().enabled = i == 1;
+            counts[i] = option.AddComponent<NumberOfCoins>();
+            counts[i].number = 2 + 2 * i;
         }
-        var two = GameObject.Find("Coins2").GetComponent<NumberOfCoins>();
-        var four = GameObject.Find("Coins4").GetComponent<NumberOfCoins>();
-        (two.onSprites, two.offSprites) = (new[] { GameObject.Find("Coins2/On") }, new[] { GameObject.Find("Coins4/On") });
-        (four.onSprites, four.offSprites) = (two.offSprites, two.onSprites);
+        (counts[0].onSprites, counts[0].offSprites) = (new[] { ticks[0] }, new[] { ticks[1] });
+        (counts[1].onSprites, counts[1].offSprites) = (counts[0].offSprites, counts[0].onSprites);
 
         Toggle<SafeCells>("SafeCells", -1.2f, 0.5f);
         Toggle<KillOpponent>("KillOpponent", 1.2f, 0.5f);
