@@ -39,7 +39,6 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour
     {
-        public Vector2 offset;
         public virtual bool OverlapPoint(Vector2 point) => false;
     }
 
@@ -51,7 +50,7 @@ namespace UnityEngine
         {
             if (!enabled || !gameObject.activeInHierarchy) return false;
             var p = transform.position;
-            return Math.Abs(point.x - p.x - offset.x) <= size.x / 2 && Math.Abs(point.y - p.y - offset.y) <= size.y / 2;
+            return Math.Abs(point.x - p.x) <= size.x / 2 && Math.Abs(point.y - p.y) <= size.y / 2;
         }
     }
 

@@ -18,7 +18,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
     }
 
     public struct Color
@@ -61,7 +60,7 @@ namespace UnityEngine
         public Sprite(string name) { this.name = name; }
     }
 
-    public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum ScreenOrientation { Portrait, LandscapeLeft, AutoRotation }
 
     public static class SleepTimeout
     {
