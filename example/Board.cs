@@ -36,7 +36,7 @@ public static partial class Scenes
         var rateUs = Sprite("RateUsPrompt", "rateUsPrompt", 0, 0, active: false);
         rateUs.AddComponent<DialogOn>();
         camera.AddComponent<ActiveRateUSGamePLay>().rateUsDb = rateUs;
-        var home = Back(camera);
+        Obj("AdMob").AddComponent<GoogleMobileAdsDemoScript>();
         var pause = Sprite("Pause", "pause", 2.2f, 4.5f, width: 0.8f, height: 0.6f);
         var pauseDialog = Sprite("PauseDialog", "pauseDialog", 0, 0, active: false);
         pauseDialog.AddComponent<DialogOn>();
@@ -47,7 +47,7 @@ public static partial class Scenes
         var shareScript = share.AddComponent<ShareScript>();
         (shareScript.audioSource, shareScript.cameraClick) = (share.AddComponent<AudioSource>(), new AudioClip("shutter"));
         (shareScript.MessageToShow, shareScript.LinkToShare) = ("Come and beat my score on this board game!", "https://example.org/board-game");
-        shareScript.ContentToHide = new[] { home, pause };
+        shareScript.ContentToHide = new[] { pause };
         shareScript.ContentToShow = new[] { Sprite("ShareBanner", "shareBanner", 0, -4.4f, active: false) };
 
         var board = Sprite("Board", "board", 0, 0);

@@ -21,6 +21,10 @@ public class BoardTests
     internal static void RedAgainstBlue(params string[] more) =>
         ToBoard(new[] { "RedSeat", "YellowSeat", "YellowSeat", "YellowSeat", "GreenSeat", "GreenSeat", "GreenSeat" }.Concat(more).ToArray());
 
+    /// <summary>From the start to the board with these seats, tapped in the player selection scene.</summary>
+    internal static void Chosen(params State[] seats) =>
+        ToBoard(seats.SelectMany((s, c) => Enumerable.Repeat(Scenes.Colours[c] + "Seat", s == State.User ? 1 : s == State.None ? 3 : 0)).ToArray());
+
     /// <summary>The board loaded directly with these seats, its Start run.</summary>
     internal static void Seated(State red, State blue, State yellow, State green)
     {

@@ -78,6 +78,10 @@ public class EndGameTests
         Assert.False(Get<Collider2D>("Red1").enabled);
         Assert.True(Find("RateUsPrompt").activeSelf);
         Assert.True(AppController._isDialogue);
+        Run("back");
+        Assert.Null(GameObject.Find("RateUsPrompt"));
+        Assert.False(AppController._isDialogue);
+        Assert.Equal(3, Engine.scene);
     }
 
     [Fact]
@@ -95,7 +99,6 @@ public class EndGameTests
     /// <summary>Every pawn of the colour home; its last one reports it.</summary>
     static void Finish(string colour, int final)
     {
-        AppController.numberOfPlayers = 3;
         foreach (var i in Enumerable.Range(1, 4)) Place(colour + i, final);
         Pawn(colour + "4").ReachedHome();
     }
@@ -105,13 +108,13 @@ public class EndGameTests
     {
         foreach (var (colour, final) in new[] { ("Blue", 64), ("Yellow", 70), ("Green", 76) })
         {
-            Seated(State.User, State.Cpu, State.Cpu, State.Cpu);
+            Chosen(State.User, State.Cpu, State.Cpu, State.Cpu);
             Finish(colour, final);
             Assert.True(Find(colour + "Wins").activeSelf);
             Assert.False(AppController.IsGameOver);
             Assert.Null(GameObject.Find("GameOverDialogue"));
         }
-        Seated(State.Cpu, State.User, State.None, State.Cpu);
+        Chosen(State.Cpu, State.User, State.None, State.Cpu);
         Finish("Red", 58);
         Assert.True(Find("RedWins").activeSelf);
         Assert.Equal(1, AppController.playersLeft);
@@ -120,17 +123,21 @@ public class EndGameTests
     [Fact]
     public void J28_TheGameIsOverWhenNoHumanPlaysOn()
     {
-        Seated(State.User, State.Cpu, State.Cpu, State.None);
+        Chosen(State.User, State.Cpu, State.Cpu, State.None);
         AppController.isRedCleared = true;
         Finish("Blue", 64);
         Assert.True(Find("GameOverDialogue").activeSelf);
         Assert.True(AppController.IsGameOver);
         Assert.Null(GameObject.Find("BlueWins"));
+    }
 
-        Seated(State.User, State.Cpu, State.None, State.None);
-        AppController.playersLeft = 1;
-        Finish("Yellow", 70);
-        Assert.True(AppController.IsGameOver);
+    [Fact]
+    public void J28_TwoPlayersEndWhenTheFirstColourIsHome()
+    {
+        RedAgainstBlue();
+        Finish("Blue", 64);
+        Assert.True(Find("GameOverDialogue").activeSelf);
+        Assert.Null(GameObject.Find("BlueWins"));
     }
 
     [Fact]
@@ -144,7 +151,10 @@ public class EndGameTests
         Assert.False(Printed("plays diceRoll"));
         Run("back");
         Assert.False(AppController._isDialogue);
-        Assert.Equal(1, Engine.scene);
+        Assert.Null(GameObject.Find("PauseDialog"));
+        Run("click DiceRed", "wait 1.2");
+        Assert.True(Printed("audio: DiceRed plays diceRoll"));
+        Assert.Single(Engine.Lines, "scene 3 loaded");
     }
 
     [Fact]
@@ -174,7 +184,6 @@ public class EndGameTests
         RedAgainstBlue();
         Run("click Share");
         Assert.Null(GameObject.Find("Pause"));
-        Assert.Null(GameObject.Find("Back"));
         Assert.NotNull(GameObject.Find("ShareBanner"));
         Run("wait 0.5");
         Assert.True(Printed("screenshot: " + System.IO.Path.Combine(Application.persistentDataPath, "screenshot.png") + " (1440x2560)"));
@@ -191,10 +200,11 @@ public class EndGameTests
     }
 
     [Fact]
-    public void J31_BackLoadsTheMenu()
+    public void J31_BackWithNoDialogOpenStaysOnTheBoard()
     {
         RedAgainstBlue();
         Run("back");
-        Assert.Equal(1, Engine.scene);
+        Assert.Equal(3, Engine.scene);
+        Assert.Single(Engine.Lines, "scene 3 loaded");
     }
 }
