@@ -30,6 +30,8 @@ public class GameManager : MonoBehaviour {
     public void GameManagerStartGame()
     {
         AppController.IsGameOver = false;
+        AppController.isRedCleared = AppController.isBlueCleared = AppController.isYellowCleared = AppController.isGreenCleared = false;
+        AppController.playersLeft = 0;
 
         TurnInitialise();
 

@@ -141,6 +141,18 @@ public class EndGameTests
     }
 
     [Fact]
+    public void J28_TheNextGameStartsWithNoColourFinished()
+    {
+        Chosen(State.User, State.Cpu, State.Cpu, State.None);
+        Finish("Red", 58);
+        Assert.True(AppController.IsGameOver);
+        Run("click Pause", "click PauseDialog/Restart");
+        Finish("Blue", 64);
+        Assert.True(Find("BlueWins").activeSelf);
+        Assert.False(AppController.IsGameOver);
+    }
+
+    [Fact]
     public void J29_PauseBlocksTheBoardAndBackClosesIt()
     {
         RedAgainstBlue();
