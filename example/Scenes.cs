@@ -122,13 +122,11 @@ public static partial class Scenes
     }
 
     /// <summary>The way back to the menu: a button, the back key, and the AdMob object the button may use.</summary>
-    static GameObject Back(GameObject camera)
+    static void Back(GameObject camera)
     {
-        var back = Sprite("Back", "back", -2.2f, 4.5f, width: 0.8f, height: 0.6f);
-        back.AddComponent<SceneManager>().level = 1;
+        Sprite("Back", "back", -2.2f, 4.5f, width: 0.8f, height: 0.6f).AddComponent<SceneManager>().level = 1;
         camera.AddComponent<EscapeScript>().GoToLevel = 1;
         Obj("AdMob").AddComponent<GoogleMobileAdsDemoScript>();
-        return back;
     }
 
     static void PlayerSelection()
