@@ -826,6 +826,10 @@ public class GameManager : MonoBehaviour {
             DiceBlue.SetActive(false);
             DiceRed.SetActive(false);
             DiceYellow.SetActive(false);
+            RedGlow.SetActive(false);
+            BlueGlow.SetActive(false);
+            YellowGlow.SetActive(false);
+            GreenGlow.SetActive(false);
             if (Coin.CurrentTurn == Coin.PawnType.Red)
             {
                 // if blue is none

@@ -314,6 +314,7 @@ public class BoardTests
         Manager.TurnUpdate();
         Assert.Equal(Coin.PawnType.Green, Coin.CurrentTurn);
         Assert.NotNull(GameObject.Find("DiceGreen"));
+        Assert.Equal(new[] { "GreenGlow" }, Engine.Objects.Where(o => o.activeSelf && o.name.EndsWith("Glow")).Select(o => o.name));
     }
 
     [Fact]
