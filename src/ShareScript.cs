@@ -81,7 +81,7 @@ public class ShareScript : MonoBehaviour
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), MessageToShow + "\n\n" + LinkToShare);
 
             // set the type
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");

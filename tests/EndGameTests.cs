@@ -203,7 +203,7 @@ public class EndGameTests
         var intent = Engine.Lines.Single(l => l.StartsWith("device: starts"));
         Assert.Contains("action=android.intent.action.CHOOSER", intent);
         Assert.Contains("action=android.intent.action.SEND", intent);
-        Assert.Contains("type=image/jpeg", intent);
+        Assert.Contains("type=image/png", intent);
         Assert.Contains("android.intent.extra.TEXT=Come and beat my score on this board game!\\n\\nhttps://example.org/board-game", intent);
         Assert.Contains("android.intent.extra.STREAM=file://" + System.IO.Path.Combine(Application.persistentDataPath, "screenshot.png"), intent);
         Run("wait 1");
