@@ -55,6 +55,7 @@ public class SceneManager : MonoBehaviour
                 if (isMainMenu)
                 {
                     Application.LoadLevel(level);
+                    return;
                 }
                 if (!isTrue)
                 {
