@@ -25,10 +25,9 @@ public class EscapeScript : MonoBehaviour
 	public bool BackAllowd = true;
     void Awake()
     {
-        // 0.5625 is width over height, which is 9 to 16, a portrait frame; a sleepTimeout of -1
-        // keeps the screen from dimming.
+        // 0.5625 is width over height, which is 9 to 16, a portrait frame.
         Camera.main.aspect = 0.5625f;
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
 

@@ -7,7 +7,7 @@ public class multiRez : MonoBehaviour
 {
 
 	void Awake(){
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
     // Use this for initialization
     void Start()
