@@ -16,10 +16,10 @@ public class ShowIconsUserSelection : MonoBehaviour
     {
 		// By the time the 0.2 second delay ends, Start methods that assign the icons, such as
 		// UserSelection's, have already run.
-		Invoke ("Fun", (float)0.2);
+		Invoke ("ShowIcon", 0.2f);
        
     }
-	void Fun(){
+	void ShowIcon(){
 		if (isGreen == true)
 		{
 			GetComponent<SpriteRenderer>().sprite = AppController.greenUserIcon;
