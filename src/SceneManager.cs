@@ -91,7 +91,7 @@ public class SceneManager : MonoBehaviour
                     hasUser = false;
                     hasNone = false;
 
-                    int noneDubug = 0;
+                    int seatedPlayers = 0;
 
 
                     for (int i = 0; i < User.Length; i++)
@@ -103,23 +103,23 @@ public class SceneManager : MonoBehaviour
                     }
 
                     // Each inactive noneObj counts as one player. With four entries and one
-                    // active, noneDubug is 3.
+                    // active, seatedPlayers is 3.
                     for (int i = 0; i < noneObj.Length; i++)
                     {
                         if (noneObj[i].activeSelf == false)
                         {
-                            noneDubug++;
+                            seatedPlayers++;
                         }
                     }
 
                     // Needing more than one means at least two players must be seated.
-                    if (noneDubug > 1)
+                    if (seatedPlayers > 1)
                     {
                         hasNone = true;
                     }
 
                     AppController.playersLeft = 0;
-                    AppController.numberOfPlayers = noneDubug;
+                    AppController.numberOfPlayers = seatedPlayers;
 
                     if (hasUser && hasNone)
                     {
