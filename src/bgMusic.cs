@@ -14,9 +14,7 @@ public class bgMusic : MonoBehaviour
 		if (AppController.isSound == true) {
 			GetComponent<SpriteRenderer> ().sprite = On;
 
-			// GetComponent on the AudioSource returns a component of the same object, so this
-			// plays this object's own source.
-			this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+			GetComponent<AudioSource> ().Play ();
 		} else {
 			GetComponent<SpriteRenderer> ().sprite = Off;
 		}
@@ -28,11 +26,11 @@ public class bgMusic : MonoBehaviour
 				if (AppController.isSound == true) {
 					GetComponent<SpriteRenderer> ().sprite = Off;
 					AppController.isSound = false;
-					this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Stop ();
+					GetComponent<AudioSource> ().Stop ();
 				} else {
 					GetComponent<SpriteRenderer> ().sprite = On;
 					AppController.isSound = true;
-					this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+					GetComponent<AudioSource> ().Play ();
 				}
 				Utility.SoundPollInitCall ();
 			}

@@ -16,7 +16,7 @@ public class btnMusicClick : MonoBehaviour
 			GetComponent<SpriteRenderer> ().sprite = On;
 		} else {
 			GetComponent<SpriteRenderer> ().sprite = Off;
-			this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Stop ();
+			GetComponent<AudioSource> ().Stop ();
 		}
 	}
 
@@ -28,7 +28,7 @@ public class btnMusicClick : MonoBehaviour
 					AppController.isMusic = false;
 				} else {
 					GetComponent<SpriteRenderer> ().sprite = On;
-					this.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+					GetComponent<AudioSource> ().Play ();
 					AppController.isMusic = true;
 				}
 			}
