@@ -25,7 +25,6 @@ public class numbersAnim : MonoBehaviour
     {
         // The int overload of Random.Range excludes the maximum, so the index runs from 0 to
         // Length - 1.
-        int rndid = Random.Range(0, (number.Length));
-        GetComponent<SpriteRenderer>().sprite = number[rndid];
+        GetComponent<SpriteRenderer>().sprite = number[Random.Range(0, number.Length)];
     }
 }
