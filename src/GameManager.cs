@@ -286,8 +286,8 @@ public class GameManager : MonoBehaviour {
             }
             for (int j = 0; j < AppController.NumOfCoins; j++)
             {
-                bool isFirstOutOfBound = false;
-                bool isSecondOutOfBound = false;
+                bool isFirstBlocked = false;
+                bool isSecondBlocked = false;
 
                 if (pawnToDetermineObjs[j].GetComponent<Coin>().CurrentTilePosition >= 1)
                 {
@@ -311,7 +311,7 @@ public class GameManager : MonoBehaviour {
                                                 
                                                 if ((curIndex + AppController.DiceRandomNumber) < pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition )
                                                 {
-                                                    isFirstOutOfBound = true;
+                                                    isFirstBlocked = true;
 
                                                 }
                                             }
@@ -321,7 +321,7 @@ public class GameManager : MonoBehaviour {
                                         {
                                             if ((curIndex + AppController.DiceRandomNumber) < pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition)
                                             {
-                                                isFirstOutOfBound = true;
+                                                isFirstBlocked = true;
                                             }
                                         }
                                     }
@@ -334,7 +334,7 @@ public class GameManager : MonoBehaviour {
                                         if ((curIndex + AppController.DiceRandomNumber) < pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition)
                                         {
 
-                                            isFirstOutOfBound = true;
+                                            isFirstBlocked = true;
                                         }
                                     }
                                 }
@@ -350,7 +350,7 @@ public class GameManager : MonoBehaviour {
 
                                                 if ((curIndex + AppController.DiceRandomNUmber2) < pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition )
                                                 {
-                                                    isSecondOutOfBound = true;
+                                                    isSecondBlocked = true;
 
                                                 }
                                             }
@@ -359,7 +359,7 @@ public class GameManager : MonoBehaviour {
                                         {
                                             if ((curIndex + AppController.DiceRandomNUmber2) < pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition)
                                             {
-                                                isSecondOutOfBound = true;
+                                                isSecondBlocked = true;
                                             }
                                         }
                                     }
@@ -373,7 +373,7 @@ public class GameManager : MonoBehaviour {
                                             if ((curIndex + AppController.DiceRandomNUmber2) < pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition )
                                             {
 
-                                                isSecondOutOfBound = true;
+                                                isSecondBlocked = true;
                                             }
                                         }
                                     }
@@ -386,7 +386,7 @@ public class GameManager : MonoBehaviour {
 
                         if (
                             (pawnToDetermineObjs[j].GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber) <= pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition 
-                            && !isFirstOutOfBound 
+                            && !isFirstBlocked 
                             && AppController.DiceRandomNumber > 0
                             )
                         {
@@ -406,7 +406,7 @@ public class GameManager : MonoBehaviour {
                         }
                         if (
                             (pawnToDetermineObjs[j].GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNUmber2) <= pawnToDetermineObjs[j].GetComponent<Coin>().FinalPosition 
-                            && !isSecondOutOfBound 
+                            && !isSecondBlocked 
                             && AppController.DiceRandomNUmber2 > 0
                             )
                         {
